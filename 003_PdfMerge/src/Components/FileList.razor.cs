@@ -16,12 +16,13 @@ public class FileList : ComponentBase
 	public event Action FileChanged = () => { };
 
 	/// <summary>
-	/// FileChanged is not raised here, so the page's step is not recomputed after adding.
+	/// Raises FileChanged, so the page's step is recomputed after adding.
 	/// </summary>
 	public void AddFiles(IEnumerable<IPickFile> files)
 	{
 		Files.AddRange(files);
 		StateHasChanged();
+		FileChanged();
 	}
 
 	/// <summary>

@@ -32,6 +32,9 @@ public sealed class Index : ComponentBase, IDisposable
 		// Removing before adding keeps exactly one handler, since this runs after every render.
 		lstFiles.FileChanged -= CheckUi;
 		lstFiles.FileChanged += CheckUi;
+		// The rest runs once: CheckUi renders again, which would bring us back here without end.
+		if (!firstRender)
+			return;
 
 		// Wait for ad
 		await OpenAd.LastShowTask;
