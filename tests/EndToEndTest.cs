@@ -30,6 +30,8 @@ public class EndToEndTest
 		try
 		{
 			var page = await browser.NewPageAsync();
+			var frames = 0;
+			page.WebSocket += (_, socket) => socket.FrameReceived += (_, _) => Interlocked.Increment(ref frames);
 			for (var tries = 0; ; tries++)
 			{
 				try { await page.GotoAsync(url); break; }
@@ -37,12 +39,17 @@ public class EndToEndTest
 			}
 			await page.WaitForSelectorAsync(".app-board-row.current >> text=Choose files");
 			Assert.Equal(0, await page.Locator(".full-page").CountAsync());
+			// Idle, the page renders nothing: no render may start another
+			frames = 0;
+			await Task.Delay(1000);
+			Assert.InRange(frames, 0, 5);
 
-			// Inputs of 1 page (200 wide) and 2 pages (300, 400 wide), made by the page's pdf-lib
+			// Inputs of 1 page (200 wide) and 2 pages (300, 400 wide), made by the page's pdf-lib,
+			// with random text so that the merged file passes from the script in many chunks
 			var pdfs = await page.EvaluateAsync<int[][]>("""
 				() => Promise.all([[200], [300, 400]].map(async widths => {
 					const doc = await PDFLib.PDFDocument.create();
-					widths.forEach(w => doc.addPage([w, 500]));
+					widths.forEach(w => doc.addPage([w, 500]).drawText(Array.from({ length: 3000 }, Math.random).join("")));
 					return Array.from(await doc.save());
 				}))
 				""");

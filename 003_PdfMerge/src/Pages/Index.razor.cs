@@ -165,11 +165,15 @@ public sealed class Index : ComponentBase, IDisposable
 			var streams = filesResult.Select(q => new DotNetStreamReference(q)).ToList();
 
 			// Merge files
-			var merged = await Js.InvokeAsync<IJSStreamReference>("jsinterop.mergePdf", streams);
+			await using var merged = await Js.InvokeAsync<IJSStreamReference>("jsinterop.mergePdf", streams);
 			// long.MaxValue lifts the default size cap, so a large merged PDF is not cut off or
 			// rejected.
-			var stream = await merged.OpenReadStreamAsync(long.MaxValue);
-			currResult = stream;
+			await using var stream = await merged.OpenReadStreamAsync(long.MaxValue);
+			// Read now, so that the script's object and the stream are released when the merge ends
+			var result = new MemoryStream();
+			await stream.CopyToAsync(result);
+			result.Position = 0;
+			currResult = result;
 		}
 		catch (Exception ex)
 		{
@@ -246,9 +250,7 @@ public sealed class Index : ComponentBase, IDisposable
 
 	public void Dispose()
 	{
-		// Throws if the list was never captured, as when the page is disposed before its first
-		// render.
-		lstFiles.FileChanged -= CheckUi;
+		lstFiles?.FileChanged -= CheckUi;
 	}
 
 	#endregion
