@@ -11,7 +11,7 @@ namespace MauiCommonBlazorCore
    public class _Imports : Microsoft.AspNetCore.Components.ComponentBase
    {
 
-      protected override void BuildRenderTree(Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder __builder)
+      protected override void BuildRenderTree(Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder builder)
       {
       }
 
