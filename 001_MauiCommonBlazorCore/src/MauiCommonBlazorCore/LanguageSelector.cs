@@ -17,7 +17,7 @@ namespace MauiCommonBlazorCore
 
 
       [Microsoft.AspNetCore.Components.Inject]
-      private II18nService t { get; set; } 
+      private II18nService I18n { get; set; } 
 
 
       /// <summary>
@@ -38,7 +38,7 @@ namespace MauiCommonBlazorCore
           // rendering, and only once.
           if (!firstRender)
              return;
-          _currLang = await t.GetLanguageAsync();
+          _currLang = await I18n.GetLanguageAsync();
           StateHasChanged();
       }
 
@@ -47,7 +47,7 @@ namespace MauiCommonBlazorCore
           // Choosing the language already in use neither saves nor reloads.
           if (lang == _currLang)
              return;
-          await t.SetLanguageAsync(lang);
+          await I18n.SetLanguageAsync(lang);
           // The whole page reloads so every translated string picks up the new language.
           await Js.InvokeVoidAsync("location.reload");
       }
@@ -58,9 +58,9 @@ namespace MauiCommonBlazorCore
          // The select value is set before the options are added, and SetUpdatesAttributeName lets
          // the browser's change keep that value in sync.
          builder.AddAttribute(2, "value", Microsoft.AspNetCore.Components.BindConverter.FormatValue(CurrentLanguage));
-         builder.AddAttribute(3, "onchange", Microsoft.AspNetCore.Components.EventCallback.Factory.CreateBinder(this, __value => CurrentLanguage = __value, CurrentLanguage));
+         builder.AddAttribute(3, "onchange", Microsoft.AspNetCore.Components.EventCallback.Factory.CreateBinder(this, value => CurrentLanguage = value, CurrentLanguage));
          builder.SetUpdatesAttributeName("value");
-         foreach (MauiCommon.Core.Services.LanguageItem l in t.Languages){
+         foreach (MauiCommon.Core.Services.LanguageItem l in I18n.Languages){
             builder.OpenElement(4, "option");
             builder.AddAttribute(5, "value", l.Code);
             builder.AddContent(6, l.Name);

@@ -31,18 +31,18 @@ public class FileList : ComponentBase
 	private void Move(int index, MoveItem op)
 	{
 		// Move item in list
-		var lastFile = Files[index];
+		var file = Files[index];
 		Files.RemoveAt(index);
 		switch (op)
 		{
 			case MoveItem.Up:
 				// Inserting at index - 1 after removal swaps the item with the one above, e.g.
 				// index 2 goes to 1.
-				Files.Insert(Math.Max(0, index - 1), lastFile);
+				Files.Insert(Math.Max(0, index - 1), file);
 				break;
 			case MoveItem.Down:
 				// The list is one shorter after removal, so Count is the last valid insert point.
-				Files.Insert(Math.Min(Files.Count, index + 1), lastFile);
+				Files.Insert(Math.Min(Files.Count, index + 1), file);
 				break;
 		}
 

@@ -209,10 +209,10 @@ public sealed class Index : ComponentBase, IDisposable
 			return;
 
 		// Add file(s)
-		var item = await FileIo.PickFilesAsync("Merge_Choose".Loc(), AppUtils.FilePickerTypes, true);
-		if (item == null)
+		var files = await FileIo.PickFilesAsync("Merge_Choose".Loc(), AppUtils.FilePickerTypes, true);
+		if (files == null)
 			return;
-		lstFiles.AddFiles(item);
+		lstFiles.AddFiles(files);
 	}
 
 	private async Task SaveAsync()

@@ -60,9 +60,9 @@ namespace MauiCommon.Core.Services
             // loads overwrite earlier ones.
             values.Clear();
             // load default texts
-            await this.LoadSingLanguageAsync("");
+            await this.LoadSingleLanguageAsync("");
             // load the selected language
-            await this.LoadSingLanguageAsync(lang);
+            await this.LoadSingleLanguageAsync(lang);
         }
 
         // Load Language list
@@ -74,7 +74,7 @@ namespace MauiCommon.Core.Services
         }
 
         // Load the current single Language and deconstructs it into the values dictionary
-        protected async Task LoadSingLanguageAsync(string lang)
+        protected async Task LoadSingleLanguageAsync(string lang)
         {
             try 
             {
@@ -100,7 +100,7 @@ namespace MauiCommon.Core.Services
                     return;
                 }
 
-                await this.LoadSingLanguageAsync(lang[..index]);
+                await this.LoadSingleLanguageAsync(lang[..index]);
             }
         }
 
