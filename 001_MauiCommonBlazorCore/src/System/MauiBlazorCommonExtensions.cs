@@ -15,8 +15,7 @@ public static class MauiBlazorCommonExtensions
    /// </summary>
    public static MarkupString LocRaw(this string key) 
 	{
-      var txt = MauiCommonExtensions.Loc(key);
-      return new MarkupString(txt);
+      return new MarkupString(key.Loc());
    }
 
 }

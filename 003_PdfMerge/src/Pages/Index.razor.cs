@@ -224,7 +224,7 @@ public sealed class Index : ComponentBase, IDisposable
 		try
 		{
 			await FileIo.SaveFileAsync(new SaveFileOptions(
-				$"merged.pdf",
+				"merged.pdf",
 				currResult)
 			{
 				WindowsFileTypes = ("PDF", new List<string> { ".pdf" }),
